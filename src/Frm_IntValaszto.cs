@@ -185,6 +185,13 @@ namespace fs11_t52
       dgridTableStyle.GridColumnStyles.Add(new ListaOszlop("Szint", "Szint",30,HorizontalAlignment.Center));
       dgridTableStyle.GridColumnStyles.Add(new ListaOszlop("Rovid_nev", "Rövid név",100));
       dgridTableStyle.GridColumnStyles.Add(new ListaOszlop("Nev", "Név",384));
+      // A cell's text box takes the second click of a double click, so its handlers are the ones
+      // that see it.
+      foreach (ListaOszlop oszlop in dgridTableStyle.GridColumnStyles)
+      {
+        oszlop.TextBox.MouseDown += new MouseEventHandler(TextBoxMouseDownHandler);
+        oszlop.TextBox.DoubleClick += new EventHandler(TextBoxDoubleClickHandler);
+      }
       dgrd_Intezmenyek.TableStyles.Clear();
       dgrd_Intezmenyek.TableStyles.Add(dgridTableStyle);
       dgrd_Intezmenyek.BorderStyle = BorderStyle.Fixed3D;

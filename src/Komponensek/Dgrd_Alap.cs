@@ -1,0 +1,32 @@
+using System.Data;
+using System.Windows.Forms;
+
+namespace fs11_t52.Komponensek
+{
+  /// <summary>
+  /// A program listáinak rácsa: DataView forrás, az aktuális sor lekérdezése.
+  /// </summary>
+  public class Dgrd_Alap : DataGrid
+  {
+    public bool VanToolTip { get; set; }
+
+    public void AdatForras(DataView adatNezet)
+    {
+      DataSource = adatNezet;
+    }
+
+    /// <summary>
+    /// A kötött nézet aktuális sora; null, ha nincs.
+    /// </summary>
+    public DataRow AktSor
+    {
+      get
+      {
+        DataView adatNezet = DataSource as DataView;
+        if (adatNezet == null || CurrentRowIndex < 0 || CurrentRowIndex >= adatNezet.Count)
+          return null;
+        return adatNezet[CurrentRowIndex].Row;
+      }
+    }
+  }
+}

@@ -1,0 +1,10 @@
+namespace fs11_t52.Tablak
+{
+  public class frm_sta2kar : Frm_StaAlap
+  {
+    public frm_sta2kar(int pl_id) : base(pl_id)
+    {
+      Name = "frm_sta2kar";
+    }
+  }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Windows.Forms;
+using fs11_t52.Komponensek;
+
+namespace fs11_t52
+{
+  public class frm_FaSzerkezet : Frm_Alap
+  {
+    public frm_FaSzerkezet()
+    {
+      Name = "frm_FaSzerkezet";
+    }
+  }
+}
