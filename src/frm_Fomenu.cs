@@ -1112,7 +1112,7 @@ namespace fs11_t52
 
 		private void mnuNevjegy_Click(object sender, EventArgs e)
 		{
-			if (Altalanos.UrlapNyitva(this, "frm_Megjegyzes"))
+			if (Altalanos.UrlapNyitva(this, "frm_Nevjegy"))
 			{
 				Uzen.Info("A Névjegy ablak csak 1 példányban nyitható");
 				return;

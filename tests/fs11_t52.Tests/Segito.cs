@@ -38,7 +38,9 @@ namespace fs11_t52.Tests
         FieldInfo szoveg = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
         if (szoveg != null) Uzenetek.Add((string)szoveg.GetValue(f));
         if (lepesek.Count == 0) throw new InvalidOperationException("Váratlan ablak: " + (szoveg != null ? szoveg.GetValue(f) : f.Name));
-        lepesek.Dequeue()(f);
+        // Run outside the tick, so the timer goes on answering the windows the step opens.
+        Action<Form> lepes = lepesek.Dequeue();
+        f.BeginInvoke((Action)(() => lepes(f)));
       }
     }
 
