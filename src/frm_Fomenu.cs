@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
 using fs11_t52.Ellenorzes;
@@ -915,15 +916,16 @@ namespace fs11_t52
 		private void mnuBiztMentVissza_Click(object sender, EventArgs e)
 		{
 			// Restoring replaces the whole base, so nothing but the register may stay open. More
-			// than one owned or MDI child form is refused outright.
-			if (base.OwnedForms.Length + base.MdiChildren.Length > 1)
+			// than one owned or MDI child form is refused outright. Only visible owned forms count:
+			// Mono keeps each closed message box among the owned forms.
+			if (base.OwnedForms.Count((Form f) => f.Visible) + base.MdiChildren.Length > 1)
 			{
 				Uzen.Info("Biztonsági mentés visszatöltésekor csak a Lajstrom lehet nyitva!");
 				return;
 			}
 			// If exactly one form is open, it must be frm_Lajstrom. Any other single form blocks
 			// the restore.
-			if (base.OwnedForms.Length + base.MdiChildren.Length > 0 && !Altalanos.UrlapNyitva(this, "frm_Lajstrom"))
+			if (base.OwnedForms.Count((Form f) => f.Visible) + base.MdiChildren.Length > 0 && !Altalanos.UrlapNyitva(this, "frm_Lajstrom"))
 			{
 				Uzen.Info("Biztonsági mentés visszatöltésekor csak a Lajstrom lehet nyitva!");
 				return;
@@ -1197,12 +1199,12 @@ namespace fs11_t52
 
 		private void mnuVisszaSTA_Click(object sender, EventArgs e)
 		{
-			if (base.OwnedForms.Length + base.MdiChildren.Length > 1)
+			if (base.OwnedForms.Count((Form f) => f.Visible) + base.MdiChildren.Length > 1)
 			{
 				Uzen.Info("T52 állomány visszatöltésekor csak a Lajstrom lehet nyitva!");
 				return;
 			}
-			if (base.OwnedForms.Length + base.MdiChildren.Length > 0 && !Altalanos.UrlapNyitva(this, "frm_Lajstrom"))
+			if (base.OwnedForms.Count((Form f) => f.Visible) + base.MdiChildren.Length > 0 && !Altalanos.UrlapNyitva(this, "frm_Lajstrom"))
 			{
 				Uzen.Info("T52 állomány visszatöltésekor csak a Lajstrom lehet nyitva!");
 				return;
@@ -1232,12 +1234,12 @@ namespace fs11_t52
 
 		private void mnuVisszaOKL_Click(object sender, EventArgs e)
 		{
-			if (base.OwnedForms.Length + base.MdiChildren.Length > 1)
+			if (base.OwnedForms.Count((Form f) => f.Visible) + base.MdiChildren.Length > 1)
 			{
 				Uzen.Info("OKL állomány visszatöltésekor csak a Lajstrom lehet nyitva!");
 				return;
 			}
-			if (base.OwnedForms.Length + base.MdiChildren.Length > 0 && !Altalanos.UrlapNyitva(this, "frm_Lajstrom"))
+			if (base.OwnedForms.Count((Form f) => f.Visible) + base.MdiChildren.Length > 0 && !Altalanos.UrlapNyitva(this, "frm_Lajstrom"))
 			{
 				Uzen.Info("OKL állomány visszatöltésekor csak a Lajstrom lehet nyitva!");
 				return;

@@ -10,6 +10,13 @@ namespace fs11_t52.Komponensek
   {
     public bool VanToolTip { get; set; }
 
+    public Dgrd_Alap()
+    {
+      // Mono draws the selected row in the grid's own colours, not in those of the table style.
+      SelectionBackColor = PrgParameterek.Szin_GridAktSorHatter;
+      SelectionForeColor = PrgParameterek.Szin_GridAktSorFelirat;
+    }
+
     public void AdatForras(DataView adatNezet)
     {
       DataSource = adatNezet;

@@ -137,7 +137,7 @@ namespace fs11_t52.Tests
     }
 
     [Fact]
-    public void KilepesNemValasszal()
+    public void KilepesNemmelEsHelyreallitasKerdese()
     {
       Bazis.Uj();
       AdatlapMuveletek.AdatlapBeszuras(1, 1010000, 1, 1010000);
@@ -150,6 +150,20 @@ namespace fs11_t52.Tests
         Assert.Equal("Biztosan kilép a programból?", v.Uzenetek[0]);
       }
       Assert.True(fomenu.Visible);
+      // The closed message box does not count as an open window: the restore goes on to its
+      // backup question; with a sheet open it is refused.
+      MenuItem visszaallitas = Menu(fomenu, "STA", "Biztonsági mentés", "Helyreállítás biztonsági mentésből");
+      using (Valaszolo v = new Valaszolo(DialogResult.Cancel))
+      {
+        visszaallitas.PerformClick();
+        Assert.StartsWith("A kiválasztott művelet elött", v.Uzenetek[0]);
+      }
+      Lajstrom(fomenu).AdatlapMegnyitas();
+      using (Valaszolo v = new Valaszolo(DialogResult.OK))
+      {
+        visszaallitas.PerformClick();
+        Assert.Equal("Biztonsági mentés visszatöltésekor csak a Lajstrom lehet nyitva!", v.Uzenetek[0]);
+      }
       fomenu.Dispose();
     }
   }
