@@ -14,7 +14,6 @@ namespace fs11_t52
   {
     private Dgrd_Alap dgrd_Lajstrom;
     private Btn_Alap btn_IntValasztas;
-    private DateTime gridMouseDownTime = DateTime.Now;
 
     public frm_Lajstrom()
     {
@@ -32,7 +31,6 @@ namespace fs11_t52
       this.dgrd_Lajstrom.Dock = DockStyle.Fill;
       this.dgrd_Lajstrom.Name = "dgrd_Lajstrom";
       this.dgrd_Lajstrom.ReadOnly = true;
-      this.dgrd_Lajstrom.MouseDown += new MouseEventHandler(this.dgrd_Lajstrom_MouseDown);
       this.dgrd_Lajstrom.DoubleClick += new EventHandler(this.dgrd_Lajstrom_DoubleClick);
       this.btn_IntValasztas.Dock = DockStyle.Bottom;
       this.btn_IntValasztas.Name = "btn_IntValasztas";
@@ -78,9 +76,7 @@ namespace fs11_t52
       stilus.GridColumnStyles.Add(new ListaOszlop("Nev", "Név", 280));
       stilus.GridColumnStyles.Add(new ListaOszlop("laptipkod", "Lap", 40, HorizontalAlignment.Center));
       stilus.GridColumnStyles.Add(new ListaOszlop("allapot", "Állapot", 80));
-      // A cell's text box takes the second click of a double click.
-      foreach (ListaOszlop oszlop in stilus.GridColumnStyles)
-        oszlop.TextBox.MouseDown += new MouseEventHandler(this.TextBox_MouseDown);
+      dgrd_Lajstrom.CellaDuplaKattintas(stilus);
       dgrd_Lajstrom.TableStyles.Clear();
       dgrd_Lajstrom.TableStyles.Add(stilus);
     }
@@ -140,17 +136,6 @@ namespace fs11_t52
       FajlAdatok fajlAdatok = FajlUtil.FajlValaszto_SAVE(FajlUtil.KiterjesztesTrn, Altalanos.Konv_int(dgrd_Lajstrom.AktSor["int_id"]));
       if (fajlAdatok.FajlNev != string.Empty && new FileBeKi().TrnExport(l_id, fajlAdatok.EleresiUt, fajlAdatok.FajlNev))
         Uzen.Info("Az adatcsomag az alábbi elérési úton található: " + '\r' + Path.Combine(fajlAdatok.EleresiUt, fajlAdatok.FajlNev));
-    }
-
-    private void dgrd_Lajstrom_MouseDown(object sender, MouseEventArgs e)
-    {
-      gridMouseDownTime = DateTime.Now;
-    }
-
-    private void TextBox_MouseDown(object sender, MouseEventArgs e)
-    {
-      if (DateTime.Now < gridMouseDownTime.AddMilliseconds(SystemInformation.DoubleClickTime))
-        AdatlapMegnyitas();
     }
 
     private void dgrd_Lajstrom_DoubleClick(object sender, EventArgs e)

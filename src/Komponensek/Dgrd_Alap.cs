@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Windows.Forms;
 
@@ -9,12 +10,32 @@ namespace fs11_t52.Komponensek
   public class Dgrd_Alap : DataGrid
   {
     public bool VanToolTip { get; set; }
+    private DateTime egerLenyomas = DateTime.Now;
 
     public Dgrd_Alap()
     {
       // Mono draws the selected row in the grid's own colours, not in those of the table style.
       SelectionBackColor = PrgParameterek.Szin_GridAktSorHatter;
       SelectionForeColor = PrgParameterek.Szin_GridAktSorFelirat;
+    }
+
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+      egerLenyomas = DateTime.Now;
+      base.OnMouseDown(e);
+    }
+
+    /// <summary>
+    /// A dupla kattintás második kattintását a cella szövegmezője kapja: az is DoubleClick a rácson.
+    /// </summary>
+    public void CellaDuplaKattintas(DataGridTableStyle stilus)
+    {
+      foreach (DataGridTextBoxColumn oszlop in stilus.GridColumnStyles)
+        oszlop.TextBox.MouseDown += (s, e) =>
+        {
+          if (DateTime.Now < egerLenyomas.AddMilliseconds(SystemInformation.DoubleClickTime))
+            OnDoubleClick(EventArgs.Empty);
+        };
     }
 
     public void AdatForras(DataView adatNezet)

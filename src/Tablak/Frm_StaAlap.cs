@@ -15,7 +15,6 @@ namespace fs11_t52.Tablak
     private Label lbl_Egyseg;
     private Dgrd_Alap dgrd_Tablak;
     private Btn_Alap btn_LapVizsgalat;
-    private DateTime gridMouseDownTime = DateTime.Now;
 
     public Frm_StaAlap(int pl_id)
     {
@@ -35,7 +34,6 @@ namespace fs11_t52.Tablak
       dgrd_Tablak.Dock = DockStyle.Fill;
       dgrd_Tablak.Name = "dgrd_Tablak";
       dgrd_Tablak.ReadOnly = true;
-      dgrd_Tablak.MouseDown += new MouseEventHandler(dgrd_Tablak_MouseDown);
       dgrd_Tablak.DoubleClick += new EventHandler(dgrd_Tablak_DoubleClick);
       btn_LapVizsgalat.Dock = DockStyle.Bottom;
       btn_LapVizsgalat.Name = "btn_LapVizsgalat";
@@ -62,9 +60,7 @@ namespace fs11_t52.Tablak
       stilus.ReadOnly = true;
       stilus.GridColumnStyles.Add(new ListaOszlop("tabla", "Tábla", 50));
       stilus.GridColumnStyles.Add(new ListaOszlop("nev", "Megnevezés", 360));
-      // A cella szövegmezője kapja a dupla kattintás második kattintását.
-      foreach (ListaOszlop oszlop in stilus.GridColumnStyles)
-        oszlop.TextBox.MouseDown += new MouseEventHandler(TextBox_MouseDown);
+      dgrd_Tablak.CellaDuplaKattintas(stilus);
       dgrd_Tablak.TableStyles.Add(stilus);
     }
 
@@ -85,17 +81,6 @@ namespace fs11_t52.Tablak
       Uzen.Info(new Vizsgalat().LapVizsgalat(l_id, "") ? "A vizsgálat nem talált hibát." : "A vizsgálat hibákat talált.");
       if (MdiParent != null)
         ((frm_Fomenu)MdiParent).LajstromFrissites(false);
-    }
-
-    private void dgrd_Tablak_MouseDown(object sender, MouseEventArgs e)
-    {
-      gridMouseDownTime = DateTime.Now;
-    }
-
-    private void TextBox_MouseDown(object sender, MouseEventArgs e)
-    {
-      if (DateTime.Now < gridMouseDownTime.AddMilliseconds(SystemInformation.DoubleClickTime))
-        TablaMegnyitas();
     }
 
     private void dgrd_Tablak_DoubleClick(object sender, EventArgs e)
