@@ -19,6 +19,14 @@ namespace fs11_t52.Tests
     static void Menu(frm_Fomenu f, string nev) { ((MenuItem)typeof(frm_Fomenu).GetField(nev, Rejtett).GetValue(f)).PerformClick(); }
     static object Sql(string sql, params object[] e) { return new DB().SkalarErtekStrSQL(sql, e); }
     static void Ertek(int l, params int[] s) { for (int i = 0; i < s.Length; i += 3) Sql("UPDATE adat SET osszesen=?, ebbol_no=? WHERE l_id=? AND sor=?", s[i + 1], s[i + 2], l, s[i]); }
+    // Typed into the current cell, then Tab: its key and its character both go to the box the Tab leaves.
+    static void Beir(DataGrid r, string s)
+    {
+      TextBox t = ((DataGridTextBoxColumn)r.TableStyles[0].GridColumnStyles[r.CurrentCell.ColumnNumber]).TextBox;
+      t.Text = s;
+      foreach (int m in new[] { 0x100, 0x102 })
+        typeof(Control).GetMethod("WndProc", Rejtett).Invoke(t, new object[] { Message.Create(t.Handle, m, (IntPtr)9, IntPtr.Zero) });
+    }
     static object Allapot(int l) { return Sql("SELECT allapot FROM Lajstromunion WHERE l_id=?", l); }
     static string[] Hibak() { return new DB().ListaStrSql("SELECT sor||' '||hiba FROM hibalista ORDER BY sor").Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray(); }
 
@@ -53,13 +61,15 @@ namespace fs11_t52.Tests
       Form tabla = Altalanos.UrlapAtad(f, "frm_FixTabla");
       DataGrid racs = (DataGrid)tabla.Controls.Find("dgrd_Tabla", true)[0];
       Assert.Equal("Nappali tagozat", ((DataView)racs.DataSource)[1]["megnevezes"]);
-      racs.CurrentCell = new DataGridCell(1, 1);
-      ((DataGridTextBoxColumn)racs.TableStyles[0].GridColumnStyles[1]).TextBox.Text = "12";
+      racs.CurrentCell = new DataGridCell(3, 1);
+      Beir(racs, "50");
+      Beir(racs, "25");
       racs.CurrentCell = new DataGridCell(2, 1);
-      Assert.Equal(12, Sql("SELECT osszesen FROM adat WHERE l_id=1 AND sor=1"));
+      Beir(racs, "31");
+      Assert.Equal("31 0 50 25", Sql("SELECT group_concat(osszesen||' '||ebbol_no, ' ') FROM adat WHERE l_id=1 AND sor>1"));
       tabla.Close();
       nyit();
-      Assert.Equal(12, Nezet(Altalanos.UrlapAtad(f, "frm_FixTabla"), "dgrd_Tabla")[1]["osszesen"]);
+      Assert.Equal(50, Nezet(Altalanos.UrlapAtad(f, "frm_FixTabla"), "dgrd_Tabla")[3]["osszesen"]);
       Uzenet("Intézmény törlése elött", () => Menu(f, "mnuIntTorles"), DialogResult.Yes, OK);
       f.Dispose();
     }
