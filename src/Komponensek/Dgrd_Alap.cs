@@ -26,14 +26,17 @@ namespace fs11_t52.Komponensek
     }
 
     /// <summary>
-    /// A dupla kattintás második kattintását a cella szövegmezője kapja: az is DoubleClick a rácson.
+    /// A dupla kattintás második kattintását (a már aktuális cellán mindkettőt) a cella szövegmezője
+    /// kapja: az is DoubleClick a rácson.
     /// </summary>
     public void CellaDuplaKattintas(DataGridTableStyle stilus)
     {
       foreach (DataGridTextBoxColumn oszlop in stilus.GridColumnStyles)
         oszlop.TextBox.MouseDown += (s, e) =>
         {
-          if (DateTime.Now < egerLenyomas.AddMilliseconds(SystemInformation.DoubleClickTime))
+          bool dupla = DateTime.Now < egerLenyomas.AddMilliseconds(SystemInformation.DoubleClickTime);
+          egerLenyomas = dupla ? DateTime.MinValue : DateTime.Now;
+          if (dupla)
             OnDoubleClick(EventArgs.Empty);
         };
     }

@@ -101,7 +101,11 @@ namespace fs11_t52.Tests
       frm_Fomenu fomenu = new frm_Fomenu();
       using (new Valaszolo(Valaszt(1010000)))
         fomenu.Show();
-      Lajstrom(fomenu).AdatlapMegnyitas();
+      // A double click on a current cell: both clicks land in its edit box.
+      TextBox nev = ((DataGridTextBoxColumn)((DataGrid)Lajstrom(fomenu).Controls.Find("dgrd_Lajstrom", true)[0]).TableStyles[0].GridColumnStyles[2]).TextBox;
+      System.Threading.Thread.Sleep(SystemInformation.DoubleClickTime);
+      for (int i = 0; i < 2; i++)
+        typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(nev, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
       Button valtas = (Button)Lajstrom(fomenu).Controls.Find("btn_IntValasztas", true)[0];
       using (Valaszolo v = new Valaszolo(Valaszt(1020000), DialogResult.Yes, DialogResult.OK))
       {
