@@ -69,8 +69,8 @@ namespace fs11_t52
       DataGridTableStyle stilus = new DataGridTableStyle();
       stilus.MappingName = dgrd_Lajstrom.DataMember;
       stilus.ReadOnly = true;
-      stilus.SelectionBackColor = PrgParameterek.Szin_GridAktSorHatter;
-      stilus.SelectionForeColor = PrgParameterek.Szin_GridAktSorFelirat;
+      dgrd_Lajstrom.SelectionBackColor = PrgParameterek.Szin_GridAktSorHatter;
+      dgrd_Lajstrom.SelectionForeColor = PrgParameterek.Szin_GridAktSorFelirat;
       stilus.GridColumnStyles.Add(new ListaOszlop("Azonosito", "Azonosító", 70));
       stilus.GridColumnStyles.Add(new ListaOszlop("Rovid_Nev", "Rövid név", 80));
       stilus.GridColumnStyles.Add(new ListaOszlop("Nev", "Név", 280));

@@ -56,7 +56,7 @@ namespace fs11_t52.Tests
       Assert.False(f.tb_Eszkoztar.Visible);
       frm_Lajstrom l = (frm_Lajstrom)Altalanos.UrlapAtad(f, "frm_Lajstrom");
       l.ListaFeltoltes(false);
-      Assert.Equal(Color.Yellow, V<DataGrid>(l, "dgrd_Lajstrom").TableStyles[0].SelectionBackColor);
+      Assert.Equal(Color.Yellow, V<DataGrid>(l, "dgrd_Lajstrom").SelectionBackColor);
       Assert.Equal("A beállítások mentése befejeződött.", ment());
       f.Dispose();
       Alap();
