@@ -382,6 +382,12 @@ namespace fs11_t52
       int intid = Altalanos.Konv_int(db.SkalarErtekStrSQL("Select int_id from sta1int group by int_id"));
       if (intid != 0)
       {
+          // With no row to insert, the open institution must not be deleted.
+          if (dgrd_Intezmenyek.AktSor == null)
+          {
+              Uzen.Hiba("Hiányzó rekord");
+              return;
+          }
           if (MessageBox.Show("Biztosan áttér másik intézményre? Ekkor törli a jelenleg megnyitott intézmény minden adatát?", "Figyelemeztetés", MessageBoxButtons.YesNo) == DialogResult.Yes)
           {
               // Switching institutions is refused while any data sheet other than the register is

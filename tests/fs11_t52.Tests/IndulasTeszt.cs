@@ -86,12 +86,15 @@ namespace fs11_t52.Tests
     public void UresValasztasHianyzoRekord()
     {
       Bazis.Uj();
+      AdatlapMuveletek.AdatlapBeszuras(1, 1010000, 1, 1010000);
       new DB().VegrehajtStrSql("DELETE FROM inttorzs");
       using (Valaszolo v = new Valaszolo(Valaszt(0), DialogResult.OK))
       {
         new frm_IntValaszto(1, null, null).ShowDialog();
         Assert.Equal("Hiányzó rekord", v.Uzenetek[0]);
       }
+      // The open institution stays.
+      Assert.Equal(1, Altalanos.Konv_int(new DB().SkalarErtekStrSQL("SELECT count(*) FROM sta1int")));
     }
 
     [Fact]
