@@ -534,7 +534,7 @@ namespace fs11_t52
 			menuItem4.Text = "-";
 			mnuAblakLepcsozetes.Index = 1;
 			mnuAblakLepcsozetes.Text = "Lépcsőzetes elrendezés";
-			mnuAblakLepcsozetes.Click += new EventHandler(menuItem5_Click);
+			mnuAblakLepcsozetes.Click += new EventHandler(mnuAblakLepcsozetes_Click);
 			mnuSegitseg.Index = 4;
 			mnuSegitseg.MenuItems.AddRange(new MenuItem[2]
 			{
@@ -1377,7 +1377,7 @@ namespace fs11_t52
 			mnuVisszaOKL_Click(sender, e);
 		}
 
-		private void menuItem5_Click(object sender, EventArgs e)
+		private void mnuAblakLepcsozetes_Click(object sender, EventArgs e)
 		{
 			LayoutMdi(MdiLayout.Cascade);
 		}
