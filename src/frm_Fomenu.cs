@@ -1068,14 +1068,9 @@ namespace fs11_t52
 
 		private void mnuEllTabla_Click(object sender, EventArgs e)
 		{
-			bool flag = false;
 			// The table check needs the active MDI child to be a frm_FixTabla. Any other active
 			// window, or none, gets an error message and no check.
-			if (base.ActiveMdiChild != null && base.ActiveMdiChild is frm_FixTabla)
-			{
-				flag = true;
-			}
-			if (!flag)
+			if (!(base.ActiveMdiChild is frm_FixTabla))
 			{
 				Uzen.Hiba("Jelöljön ki egy táblát az ellenőrzéshez");
 				return;
@@ -1089,12 +1084,7 @@ namespace fs11_t52
 
 		private void mnuEllAdatlap_Click(object sender, EventArgs e)
 		{
-			bool flag = false;
-			if (base.ActiveMdiChild != null && base.ActiveMdiChild is Frm_StaAlap)
-			{
-				flag = true;
-			}
-			if (!flag)
+			if (!(base.ActiveMdiChild is Frm_StaAlap))
 			{
 				Uzen.Hiba("Jelöljön ki egy adatlapot az ellenőrzéshez");
 				return;
