@@ -315,8 +315,7 @@ namespace fs11_t52
           // The owning institution's identifier is derived the same way as in BeszurInt: the last
           // four digits become zeros.
           intid = Altalanos.Konv_int(Altalanos.Konv_string(azonosito).Substring(0, (Altalanos.Konv_string(azonosito).Length - 4)) + "0000");
-          object intidSrt = intid;
-          strSql = "SELECT l_id FROM Lajstromunion WHERE Azonosito=" + intidSrt;
+          strSql = "SELECT l_id FROM Lajstromunion WHERE Azonosito=" + intid;
           // l_id of the parent institution is used as id_tipus. A missing parent gives 0, which
           // stops the loop with an error.
           id_tipus = Altalanos.Konv_int(db.SkalarErtekStrSQL(strSql));
